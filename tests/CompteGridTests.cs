@@ -123,6 +123,7 @@ public sealed class CompteGridTests : BunitContext
 		Assert.EndsWith("/comptes/modificar/4312", Services.GetRequiredService<BunitNavigationManager>().Uri);
 		var keys = Services.GetRequiredService<ICompteGridController>().ComptePkeysReq;
 		Assert.Equal(("01", "4312"), (keys.CodiEmpresa, keys.CodiCompte));
+		WaitForRows(cut, "4311", "4312");
 		cut.Dispose();
 		IRenderedComponent<CompteGrid> again = WaitForRows(Render<CompteGrid>(), "4311", "4312");
 		Assert.True(PagerButton(again, "2").HasAttribute("disabled"));
