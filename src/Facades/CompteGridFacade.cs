@@ -33,9 +33,11 @@ public class CompteGridFacade : ICompteGridFacade
 	#endregion
 	#region Methods
 
+	private string CodiEmpresa => _configuration["CodiEmpresa"] ?? "";
+
 	public async Task<IQueryable<ObtenirComptesTabularRes>> LoadDataSourceAsync()
 	{
-		string codiEmpresa = _configuration["CodiEmpresa"] ?? "";
+		string codiEmpresa = CodiEmpresa;
 		await using IDbCtxWrapper ctx = _dbCtxWrapperFactory.CreateDbCtxWrapper();
 		List<ObtenirComptesTabularRes> comptes = await ctx.Set<Compte>()
 			.Where(compte => compte.CodiEmpresa == codiEmpresa)
@@ -51,7 +53,7 @@ public class CompteGridFacade : ICompteGridFacade
 	}
 
 	public Task<Result<EliminarCompteRes>> EliminarModelAsync(string codiCompte) =>
-		_mediator.Send(new EliminarCompteReq { CodiEmpresa = _configuration["CodiEmpresa"] ?? "", CodiCompte = codiCompte });
+		_mediator.Send(new EliminarCompteReq { CodiEmpresa = CodiEmpresa, CodiCompte = codiCompte });
 
 	#endregion
 }
