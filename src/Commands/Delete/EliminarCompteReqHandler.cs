@@ -67,7 +67,7 @@ internal class EliminarCompteReqHandler :
 		{
 			await tx.CommitAsync();
 			return await SuccedResponseAsync();
-		};
+		}
 
 		await tx.RollbackAsync();
 		return await FailedResponseAsync(DbIResult);
